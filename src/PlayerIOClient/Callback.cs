@@ -1,0 +1,6 @@
+namespace PlayerIOClient
+{
+	public delegate void Callback();
+
+	public delegate void Callback<T>(T value);
+}

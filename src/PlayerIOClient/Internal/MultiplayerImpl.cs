@@ -1,0 +1,12 @@
+namespace PlayerIOClient.Internal
+{
+	internal class MultiplayerImpl : Multiplayer
+	{
+		private PlayerIOChannel channel;
+
+		public MultiplayerImpl(PlayerIOChannel channel)
+		{
+			this.channel = channel;
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace PlayerIOClient.Internal
+{
+	internal class OneScoreImpl : OneScore
+	{
+		private PlayerIOChannel channel;
+
+		public OneScoreImpl(PlayerIOChannel channel)
+		{
+			this.channel = channel;
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace PlayerIOClient
+{
+	public abstract class Notifications
+	{
+	}
+}

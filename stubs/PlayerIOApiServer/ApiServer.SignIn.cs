@@ -143,14 +143,12 @@ namespace PlayerIOApiServer
 			return user;
 		}
 
-		// A connection with a shared secret takes "timestamp:hmac" of "timestamp:userId", made with
-		// HMAC-SHA1 or HMAC-SHA256 of the secret, at most five minutes off this server's clock.
+		// A basic connection takes "timestamp:hmac" of "timestamp:userId", made with
+		// HMAC-SHA1 or HMAC-SHA256 of its shared secret, at most five minutes off this server's clock.
 		static void checkAuth(string[] connection, string userId, string auth)
 		{
 			if (string.IsNullOrEmpty(userId))
 				throw new PlayerIOError(ErrorCode.InvalidArgument, "No userId given");
-			if (connection.Length < 4)
-				return;
 			var parts = (auth ?? "").Split(':');
 			long timestamp;
 			if (parts.Length != 2 || !long.TryParse(parts[0], out timestamp))

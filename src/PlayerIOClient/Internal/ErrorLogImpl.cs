@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace PlayerIOClient.Internal
 {
 	internal class ErrorLogImpl : ErrorLog
@@ -9,6 +11,11 @@ namespace PlayerIOClient.Internal
 		{
 			this.channel = channel;
 			this.source = source;
+		}
+
+		public override void WriteError(string error, string details, string stacktrace, Dictionary<string, string> extraData)
+		{
+			channel.WriteError(source, error, details, stacktrace, extraData);
 		}
 	}
 }

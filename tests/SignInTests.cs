@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using PlayerIOClient;
 using Xunit;
 
@@ -66,5 +67,33 @@ public class SignInTests
 		int returned = Harness.Server.ReturnedPlayCodes.Count;
 		Harness.SignIn();
 		Assert.Equal(returned + 1, Harness.Server.ReturnedPlayCodes.Count);
+	}
+
+	[Fact]
+	public void CallsGoToTheNamedHostsAndMoveOnAfterANetworkIssue()
+	{
+		var client = Harness.Run<Client>((success, error) => PlayerIO.Authenticate("failover-game", "simple", arguments("username", "carol", "password", "sunshine"), null, success, error));
+		try
+		{
+			PlayerIO.UseSecureApiRequests = true; // the game's rule says plain HTTP all the same
+			Assert.Equal(ErrorCode.NetworkIssue, Harness.Fails((success, error) => client.PlayerInsight.Refresh(success, error)).ErrorCode);
+			Thread.Sleep(10000);
+			Assert.Equal(ErrorCode.NetworkIssue, Harness.Fails((success, error) => client.PlayerInsight.Refresh(success, error)).ErrorCode);
+			Harness.Run((success, error) => client.PlayerInsight.Refresh(success, error));
+		}
+		finally
+		{
+			PlayerIO.UseSecureApiRequests = false;
+		}
+	}
+
+	[Fact]
+	public void CallsFailAfterLogout()
+	{
+		var client = Harness.SignIn();
+		Harness.Run((success, error) => client.PlayerInsight.Refresh(success, error));
+		client.Logout();
+		Assert.Equal(ErrorCode.LoggedOut, Harness.Fails((success, error) => client.PlayerInsight.Refresh(success, error)).ErrorCode);
+		Assert.Equal(ErrorCode.LoggedOut, Assert.Throws<PlayerIOError>(() => client.ErrorLog.WriteError("error", null, null, null)).ErrorCode);
 	}
 }

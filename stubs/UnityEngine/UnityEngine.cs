@@ -63,6 +63,38 @@ namespace UnityEngine
 					return (T)component;
 			return null;
 		}
+
+		// A live GameObject by its name, or by a path ("/parent/name") whose last part is its name.
+		public static GameObject Find(string name)
+		{
+			name = name.Substring(name.LastIndexOf('/') + 1);
+			lock (live)
+				return live.Find(g => g.name == name);
+		}
+
+		// Calls the method of that name, with that argument, on each of its behaviours that has one;
+		// an exception is logged, as Unity does.
+		public void SendMessage(string methodName, object value)
+		{
+			bool received = false;
+			foreach (var component in components.ToArray())
+			{
+				var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { value.GetType() }, null);
+				if (method == null)
+					continue;
+				received = true;
+				try
+				{
+					method.Invoke(component, new[] { value });
+				}
+				catch (TargetInvocationException e)
+				{
+					Debug.Log("Exception in " + component.GetType().Name + "." + methodName + ": " + e.InnerException);
+				}
+			}
+			if (!received)
+				Debug.Log("SendMessage " + methodName + " has no receiver on " + name);
+		}
 	}
 
 	public class Component : Object
@@ -90,9 +122,33 @@ namespace UnityEngine
 	public static class FrameLoop
 	{
 		internal static readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+		static readonly Queue<string[]> outsideMessages = new Queue<string[]>();
+
+		// A message from outside the engine (native code's UnitySendMessage, the web player page's
+		// SendMessage), from any thread: delivered at the start of the next frame to the GameObject
+		// of that name, dropped with a log line if there is none.
+		public static void UnitySendMessage(string gameObjectName, string methodName, string message)
+		{
+			lock (outsideMessages)
+				outsideMessages.Enqueue(new[] { gameObjectName, methodName, message });
+		}
 
 		public static void Step()
 		{
+			string[][] messages;
+			lock (outsideMessages)
+			{
+				messages = outsideMessages.ToArray();
+				outsideMessages.Clear();
+			}
+			foreach (var message in messages)
+			{
+				var target = GameObject.Find(message[0]);
+				if (target == null)
+					Debug.Log("UnitySendMessage: no GameObject named " + message[0]);
+				else
+					target.SendMessage(message[1], message[2]);
+			}
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			lock (GameObject.live)
 				foreach (var gameObject in GameObject.live)
@@ -267,6 +323,10 @@ namespace UnityEngine
 		public static int depth { get; set; }
 
 		public static void DrawTexture(Rect position, Texture image)
+		{
+		}
+
+		public static void Label(Rect position, string text)
 		{
 		}
 	}

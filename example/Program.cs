@@ -20,8 +20,23 @@ static class Program
 			PlayerIO.Authenticate("stand-in-game", "simple", new Dictionary<string, string>() { { "username", "alice" }, { "password", "wonderland" } }, null, delegate (Client client)
 			{
 				Console.WriteLine("Signed in as " + client.ConnectUserId);
-				exitCode = 0;
-				done = true;
+				client.BigDB.LoadMyPlayerObject(delegate (DatabaseObject player)
+				{
+					player.Set("level", player.GetInt("level", 0) + 1).Set("inventory.0", "sword");
+					player.Save(delegate
+					{
+						client.BigDB.LoadMyPlayerObject(delegate (DatabaseObject again)
+						{
+							Console.WriteLine("Player object of " + again.Key + ": " + again);
+							exitCode = 0;
+							done = true;
+						});
+					}, delegate (PlayerIOError error)
+					{
+						Console.WriteLine("Save failed: " + error);
+						done = true;
+					});
+				});
 			}, delegate (PlayerIOError error)
 			{
 				Console.WriteLine("Sign-in failed: " + error);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -92,6 +93,22 @@ public class DialogTests
 			Assert.Equal("yuki", signIn("yahoo", auto()).ConnectUserId);
 			Assert.Equal(before + 1, logins());
 			Assert.NotNull(GameObject.Find(gameObjectPath).GetComponent<__PlayerIO_UnityInterop>());
+
+			// Without the hosting page the dialog answers with an error: with no error callback, nothing fails.
+			PlayerIO.JavaScriptEvaluator = null;
+			var output = Console.Out;
+			var log = new StringWriter();
+			Console.SetOut(log);
+			try
+			{
+				PlayerIO.Authenticate("stand-in-game", "yahoo", auto(), null, c => { });
+				FrameLoop.Step();
+			}
+			finally
+			{
+				Console.SetOut(output);
+			}
+			Assert.DoesNotContain("Exception", log.ToString());
 		}
 		finally
 		{

@@ -62,6 +62,8 @@ namespace PlayerIOClient.Internal
 			}
 			catch (WebException e)
 			{
+				if (e.Response != null)
+					e.Response.Close();
 				throw new PlayerIOError(ErrorCode.NetworkIssue, "Unable to reach the API server at " + url + ": " + e.Message);
 			}
 		}

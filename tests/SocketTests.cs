@@ -215,7 +215,7 @@ public class SocketTests
 				var conn = new Conn();
 				conn.Setup(mine, mine.RemoteEndPoint, null, 0, 0, true);
 				waitFor(() => conn.DisconnectedCalls > 0);
-				Assert.Equal((SocketError)(-1), conn.Error);
+				Assert.Equal(SocketError.SocketError, conn.Error);
 				Assert.StartsWith("client ssl handshake failed. AuthenticationException", conn.Message);
 				Assert.False(conn.IsConnected);
 			}

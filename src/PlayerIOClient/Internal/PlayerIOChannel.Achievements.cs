@@ -117,15 +117,15 @@ namespace PlayerIOClient
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(4) + MicroProtobuf.ProtobufSizeCalculator.GetStringSize(ImageUrl);
                     }
-                    if (ProgressGoal != (uint)0)
+                    if (ProgressGoal != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(5) + MicroProtobuf.ProtobufSizeCalculator.GetUInt32Size(ProgressGoal);
                     }
-                    if (Progress != (uint)0)
+                    if (Progress != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(6) + MicroProtobuf.ProtobufSizeCalculator.GetUInt32Size(Progress);
                     }
-                    if (LastUpdated != (long)0)
+                    if (LastUpdated != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(7) + MicroProtobuf.ProtobufSizeCalculator.GetInt64Size(LastUpdated);
                     }
@@ -463,7 +463,7 @@ namespace PlayerIOClient
                         writer.WriteTag(1, MicroProtobuf.WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
-                    if (Progress != (int)0)
+                    if (Progress != 0)
                     {
                         writer.WriteTag(2, MicroProtobuf.WireType.Varint);
                         writer.WriteInt32(Progress);
@@ -518,7 +518,7 @@ namespace PlayerIOClient
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(1) + MicroProtobuf.ProtobufSizeCalculator.GetStringSize(AchievementId);
                     }
-                    if (Progress != (int)0)
+                    if (Progress != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(2) + MicroProtobuf.ProtobufSizeCalculator.GetInt32Size(Progress);
                     }
@@ -664,7 +664,7 @@ namespace PlayerIOClient
                         writer.WriteTag(1, MicroProtobuf.WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
-                    if (ProgressDelta != (int)0)
+                    if (ProgressDelta != 0)
                     {
                         writer.WriteTag(2, MicroProtobuf.WireType.Varint);
                         writer.WriteInt32(ProgressDelta);
@@ -719,7 +719,7 @@ namespace PlayerIOClient
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(1) + MicroProtobuf.ProtobufSizeCalculator.GetStringSize(AchievementId);
                     }
-                    if (ProgressDelta != (int)0)
+                    if (ProgressDelta != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(2) + MicroProtobuf.ProtobufSizeCalculator.GetInt32Size(ProgressDelta);
                     }
@@ -865,7 +865,7 @@ namespace PlayerIOClient
                         writer.WriteTag(1, MicroProtobuf.WireType.LengthDelimited);
                         writer.WriteString(AchievementId);
                     }
-                    if (Progress != (int)0)
+                    if (Progress != 0)
                     {
                         writer.WriteTag(2, MicroProtobuf.WireType.Varint);
                         writer.WriteInt32(Progress);
@@ -920,7 +920,7 @@ namespace PlayerIOClient
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(1) + MicroProtobuf.ProtobufSizeCalculator.GetStringSize(AchievementId);
                     }
-                    if (Progress != (int)0)
+                    if (Progress != 0)
                     {
                         size += MicroProtobuf.ProtobufSizeCalculator.GetTagSize(2) + MicroProtobuf.ProtobufSizeCalculator.GetInt32Size(Progress);
                     }

@@ -11,7 +11,7 @@ using QuariLor.ServerCore.SocketLibrary;
 using UnityEngine;
 using Xunit;
 
-// The socket library (jobs 15-17): a game's own SocketConnection on loopback sockets,
+// The socket library: a game's own SocketConnection on loopback sockets,
 // HttpRequest, BufferPool and SimpleBandwidthMeter.
 public class SocketTests
 {
@@ -86,7 +86,7 @@ public class SocketTests
 	}
 
 	[Fact]
-	public void Job15_ConnectionSendsReceivesAndDisconnects()
+	public void ConnectionSendsReceivesAndDisconnects()
 	{
 		Socket mine, peer;
 		pair(out mine, out peer);
@@ -114,7 +114,7 @@ public class SocketTests
 	}
 
 	[Fact]
-	public void Job16_HttpRequestReadsRequestLineAndHeaders()
+	public void HttpRequestReadsRequestLineAndHeaders()
 	{
 		var bytes = ascii("GET /chat?room=1 HTTP/1.1\r\nHost: example.com\r\nX-Game-Name: Tag: two\r\n\r\n");
 		var request = new HttpRequest();
@@ -126,7 +126,7 @@ public class SocketTests
 	}
 
 	[Fact]
-	public void Job17_BufferPoolAndBandwidthMeter()
+	public void BufferPoolAndBandwidthMeter()
 	{
 		var pool = new BufferPool(16, 1, 3, "pool");
 		var first = pool.CheckoutBuffer();
